@@ -53,7 +53,7 @@ public class FusionObjects : MonoBehaviour
 		
 		if (tag == "Character3") {
 			if (other.tag == "Character1") {
-				Object.Instantiate(_Characters[3],transform.position,transform.rotation);
+				Object.Instantiate(_Characters[5],transform.position,transform.rotation);
 				destroyElements(other);
 			}
 				
@@ -92,9 +92,7 @@ public class FusionObjects : MonoBehaviour
 
 	private void destroyElements(Collider other)
 	{
-		// Destroying the Collider removes just that component, not the other defender's
-		// GameObject.
-		Destroy (other);
+		Destroy (other.gameObject);
 		Destroy (gameObject);
 	}
 }
