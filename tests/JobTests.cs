@@ -54,7 +54,7 @@ public class JobTests
 		Frames(1);
 		Keys(KeyCode.LeftArrow);
 		Frames(600);
-		Assert.Equal(new[] { -1.5f, 0f, 1.5f }, Characters.Take(3).Select(c => c.transform.position.x));
+		Assert.Equal(new[] { -1.5f, 0f, 1.5f }, Lanes());
 		Keys(KeyCode.Q, KeyCode.LeftArrow);
 		Frames(600);
 		Keys(KeyCode.LeftArrow);
@@ -63,7 +63,7 @@ public class JobTests
 		Keys(KeyCode.UpArrow);
 		Assert.True(Characters[0].transform.position.y > 0.5f);
 		Frames(100);
-		Assert.Equal(new Vector3(-3f, 0.5f, 0f).ToString(), Characters[0].transform.position.ToString());
+		Assert.Equal(new Vector3(-3f, 0.5f, 0f), Characters[0].transform.position);
 	}
 
 	[Fact]
@@ -73,11 +73,11 @@ public class JobTests
 		Frames(1);
 		Keys(KeyCode.Q, KeyCode.RightArrow);
 		Frames(600);
-		Assert.Equal(new[] { false, false, true, true, false, false, false }, Characters.Select(c => c.activeSelf));
-		Assert.Equal(new Vector3(0f, 0.5f, 0f).ToString(), Characters[3].transform.position.ToString());
+		Assert.Equal(new[] { false, false, true, true, false, false, false }, Shown());
+		Assert.Equal(new Vector3(0f, 0.5f, 0f), Characters[3].transform.position);
 		Keys(KeyCode.LeftArrow);
 		Frames(600);
-		Assert.Equal(new[] { true, true, true, false, false, false, false }, Characters.Select(c => c.activeSelf));
+		Assert.Equal(new[] { true, true, true, false, false, false, false }, Shown());
 	}
 
 	[Fact]
@@ -188,9 +188,8 @@ public class JobTests
 		Assert.True(Shows("Window", "GAME OVER"));
 		Assert.NotEmpty(Enemies());
 		Click(250, 500);
-		Assert.Equal(new[] { true, true, true, false, false, false, false }, Characters.Select(c => c.activeSelf));
-		Assert.Equal(new[] { -1.5f, 0f, 1.5f }, Characters.Take(3).Select(c => c.transform.position.x));
-		Frames(1);
+		Assert.Equal(new[] { true, true, true, false, false, false, false }, Shown());
+		Assert.Equal(new[] { -1.5f, 0f, 1.5f }, Lanes());
 		Assert.Empty(Enemies());
 		Assert.Equal(100, Life);
 		Assert.Equal(1f, Camera.main.GetComponent<AudioSource>().volume);
@@ -249,7 +248,14 @@ public class JobTests
 
 	class FloatNear : IEqualityComparer<float>
 	{
-		public bool Equals(float a, float b) { return System.Math.Abs(a - b) < 1e-5f; }
-		public int GetHashCode(float f) { return 0; }
+		public bool Equals(float a, float b)
+		{
+			return System.Math.Abs(a - b) < 1e-5f;
+		}
+
+		public int GetHashCode(float f)
+		{
+			return 0;
+		}
 	}
 }

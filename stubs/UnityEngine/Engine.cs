@@ -17,7 +17,7 @@ namespace UnityEngine
 			public float repeat = -1f;
 		}
 
-		public const double FrameStep = 1.0 / 60;
+		const double FrameStep = 1.0 / 60;
 		// Scene builders by name, for Application.LoadLevel.
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static bool quit;
