@@ -44,7 +44,7 @@ namespace UnityEngine
 		static void Clear()
 		{
 			foreach (GameObject g in objects)
-				Gone(g);
+				g.destroyed = true;
 			objects.Clear();
 			dying.Clear();
 			invokes.Clear();
@@ -85,9 +85,10 @@ namespace UnityEngine
 			return objects.Where(g => g.activeSelf).ToList();
 		}
 
+		// Messages only reach objects of the running scene, which stay in it until the frame ends.
 		static bool Live(GameObject g)
 		{
-			return g.activeSelf && objects.Contains(g) && !dying.Contains(g);
+			return g.activeSelf && !dying.Contains(g);
 		}
 
 		static void Call(MonoBehaviour b, string message, object[] args)

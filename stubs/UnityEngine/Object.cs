@@ -179,8 +179,11 @@ namespace UnityEngine
 			get
 			{
 				foreach (GameObject g in GameObject.FindGameObjectsWithTag("MainCamera"))
-					if (g.GetComponent<Camera>())
-						return g.GetComponent<Camera>();
+				{
+					Camera camera = g.GetComponent<Camera>();
+					if (camera)
+						return camera;
+				}
 				return null;
 			}
 		}
