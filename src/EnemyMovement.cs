@@ -18,9 +18,9 @@ public class EnemyMovement : MonoBehaviour
 	void Update ()
 	{
 		//movimiento de hacia el player
-		transform.position = transform.position + new Vector3(0f,0f,-0.04f);
-		// Past z = -2 the enemy has got through and costs 5 life; at 0.04 per frame, speed depends
-		// on frame rate.
+		transform.position = transform.position + new Vector3(0f,0f,-0.04f * Time.timeScale);
+		// Past z = -2 the enemy has got through and costs 5 life; at 0.04 per frame while time runs,
+		// speed depends on frame rate.
 		if (transform.position.z < -2f)
 		{
 			Destroy (gameObject);

@@ -8,6 +8,8 @@ public class FusionObjects : MonoBehaviour
 {
 
 	public GameObject[] _Characters;
+	// Set on both of a merging pair: they stay until the frame ends, but merge no more.
+	private bool _merged;
 
 	// Use this for initialization
 	void Start () 
@@ -26,7 +28,9 @@ public class FusionObjects : MonoBehaviour
 	void OnTriggerStay(Collider other)
 	{
 		// Each pair is listed from both sides, so both objects see the trigger; whichever runs
-		// first spawns the merged defender and destroys the pair.
+		// first spawns the merged defender and destroys the pair, and the other then does nothing.
+		if (_merged)
+			return;
 		if (tag == "Character1") {
 			if (other.tag == "Character2") {
 				Object.Instantiate(_Characters[3],transform.position,transform.rotation);
@@ -92,6 +96,8 @@ public class FusionObjects : MonoBehaviour
 
 	private void destroyElements(Collider other)
 	{
+		_merged = true;
+		other.GetComponent<FusionObjects>()._merged = true;
 		Destroy (other.gameObject);
 		Destroy (gameObject);
 	}

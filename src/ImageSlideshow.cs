@@ -47,9 +47,9 @@ public class ImageSlideshow : MonoBehaviour
 			doState4();
 			break;
 		case 5://it goes to the menu
-			// Called every frame while state is 5, so LoadLevel calls stack up until the scene
-			// changes.
+			// Queued once: no case matches state 6, so the slideshow waits for the load.
 			Invoke("LoadLevel", 2);
+			state = 6;
 			break;
 		}
 	}

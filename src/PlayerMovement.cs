@@ -116,13 +116,14 @@ public class PlayerMovement : MonoBehaviour {
 					if(_currentCharacter.transform.position.y >= _JumpLimit)
 						_gravityFactor = -1f;
 					
-					// Landing clamps y back to the lane height 0.5 and resets the upward velocity
-					// for the next jump.
+					// Landing clamps y back to the lane height 0.5, resets the upward velocity and
+					// ends any jumping move, for the next jump.
 					if( _currentCharacter.transform.position.y < 0.5f){
 						_gravityFactor =  1f;
 						_currentCharacter.transform.position = new Vector3(_currentCharacter.transform.position.x, 0.5f, _currentCharacter.transform.position.z);
 						_velY = new Vector3(0f, _defaultVelY, 0f);
 						_verticalMove = false;
+						_jumpinglMove = false;
 					}
 				}
 				
@@ -140,6 +141,7 @@ public class PlayerMovement : MonoBehaviour {
 						_currentCharacter.transform.position = new Vector3(_currentCharacter.transform.position.x, 0.5f, _currentCharacter.transform.position.z);
 						_velY = new Vector3(0f, _defaultVelY, 0f);
 						_verticalMove = false;
+						_jumpinglMove = false;
 					}
 					
 					// While the jump continues the horizontal slide stays off, so sliding only

@@ -61,9 +61,16 @@ public class JobTests
 		Frames(600);
 		Assert.Equal(-3f, Characters[0].transform.position.x);
 		Keys(KeyCode.UpArrow);
-		Assert.True(Characters[0].transform.position.y > 0.5f);
+		float rise = Characters[0].transform.position.y;
+		Assert.True(rise > 0.5f);
 		Frames(100);
 		Assert.Equal(new Vector3(-3f, 0.5f, 0f), Characters[0].transform.position);
+		// A side key in the air leaves later jumps as they were.
+		Keys(KeyCode.UpArrow, KeyCode.LeftArrow);
+		Frames(100);
+		Assert.Equal(new Vector3(-3f, 0.5f, 0f), Characters[0].transform.position);
+		Keys(KeyCode.UpArrow);
+		Assert.Equal(rise, Characters[0].transform.position.y);
 	}
 
 	[Fact]
@@ -116,6 +123,9 @@ public class JobTests
 		Frames(5);
 		Assert.Equal(0, Life);
 		Assert.Equal(0f, Time.timeScale);
+		Enemy(4, 3f, -1.9f);
+		Frames(5);
+		Assert.Equal(0, Life);
 	}
 
 	[Fact]

@@ -85,10 +85,10 @@ namespace UnityEngine
 			return objects.Where(g => g.activeSelf).ToList();
 		}
 
-		// Messages only reach objects of the running scene, which stay in it until the frame ends.
+		// Messages reach the active objects of the running scene, destroyed ones too until the frame ends.
 		static bool Live(GameObject g)
 		{
-			return g.activeSelf && !dying.Contains(g);
+			return g.activeSelf;
 		}
 
 		static void Call(MonoBehaviour b, string message, object[] args)
@@ -102,7 +102,7 @@ namespace UnityEngine
 		static void Send(GameObject g, string message, params object[] args)
 		{
 			foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
-				if (Live(g) && b.started && !dying.Contains(b))
+				if (Live(g) && b.started)
 					Call(b, message, args);
 		}
 
