@@ -26,7 +26,7 @@ public class PlayerMovement : MonoBehaviour {
 
 	private bool _horizontalMove;
 	private bool _verticalMove;
-	private bool _jumpinglMove;
+	private bool _jumpingMove;
 	
 	private float _JumpLimit;
 	
@@ -78,7 +78,7 @@ public class PlayerMovement : MonoBehaviour {
 					// Pressing left or right while in the air turns the jump into a jumping move,
 					// which also cancels any pending slide.
 					if(_verticalMove)
-						_jumpinglMove = true;
+						_jumpingMove = true;
 				}
 				else if( Input.GetKeyDown(KeyCode.RightArrow) ){
 					if(!_horizontalMove){
@@ -87,7 +87,7 @@ public class PlayerMovement : MonoBehaviour {
 						GetIndexPosition(1);
 					}
 					if(_verticalMove)
-						_jumpinglMove = true;
+						_jumpingMove = true;
 				}
 				else if( Input.GetKeyDown(KeyCode.UpArrow) ){
 					if(!_verticalMove){
@@ -123,12 +123,12 @@ public class PlayerMovement : MonoBehaviour {
 						_currentCharacter.transform.position = new Vector3(_currentCharacter.transform.position.x, 0.5f, _currentCharacter.transform.position.z);
 						_velY = new Vector3(0f, _defaultVelY, 0f);
 						_verticalMove = false;
-						_jumpinglMove = false;
+						_jumpingMove = false;
 					}
 				}
 				
 				//Durante el salto
-				if(_jumpinglMove){
+				if(_jumpingMove){
 					_velY += Physics.gravity * 0.001f;
 
 					_currentCharacter.transform.position = _currentCharacter.transform.position + _velY;
@@ -141,7 +141,7 @@ public class PlayerMovement : MonoBehaviour {
 						_currentCharacter.transform.position = new Vector3(_currentCharacter.transform.position.x, 0.5f, _currentCharacter.transform.position.z);
 						_velY = new Vector3(0f, _defaultVelY, 0f);
 						_verticalMove = false;
-						_jumpinglMove = false;
+						_jumpingMove = false;
 					}
 					
 					// While the jump continues the horizontal slide stays off, so sliding only
