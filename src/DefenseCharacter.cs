@@ -50,7 +50,7 @@ public class DefenseCharacter : MonoBehaviour
 			// life.
 			if (lifedown) {
 				//sonido de golpe
-				GameObject.Find("AudioDamage").GetComponent<AudioSource>().audio.Play();//AUDIO
+				GameObject.Find("AudioDamage").GetComponent<AudioSource>().Play();//AUDIO
 				int life = PlayerPrefs.GetInt ("life",100);
 				PlayerPrefs.SetInt("life", life-5);
 				// Life drops by 5 from 100, so it lands exactly on 0 after 20 hits; an equality
@@ -60,8 +60,8 @@ public class DefenseCharacter : MonoBehaviour
 					// Zero time scale is also the signal GameOver and CrearEnemigo read for the
 					// end of play.
 					Time.timeScale = 0;//hay Game Over y se para el tiempo en función
-					Camera.main.GetComponent<AudioSource>().audio.volume=0.3f;
-					GameObject.Find("AudioGameOver").GetComponent<AudioSource>().audio.Play();//AUDIO
+					Camera.main.GetComponent<AudioSource>().volume=0.3f;
+					GameObject.Find("AudioGameOver").GetComponent<AudioSource>().Play();//AUDIO
 				}
 				lifedown = false;
 				GetComponent<AnimationChange>().changeAnimation2();

@@ -31,8 +31,8 @@ public class EnemyMovement : MonoBehaviour
 			if (PlayerPrefs.GetInt("life", 100) == 0)
 			{
 				Time.timeScale = 0;//hay Game Over y se para el tiempo en función
-				Camera.main.GetComponent<AudioSource>().audio.volume=0.3f;
-				GameObject.Find("AudioGameOver").GetComponent<AudioSource>().audio.Play();//AUDIO
+				Camera.main.GetComponent<AudioSource>().volume=0.3f;
+				GameObject.Find("AudioGameOver").GetComponent<AudioSource>().Play();//AUDIO
 				
 
 			}

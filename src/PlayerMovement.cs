@@ -405,7 +405,7 @@ public class PlayerMovement : MonoBehaviour {
 			Destroy(enemy7[i]);
 		}
 		
-		Camera.main.GetComponent<AudioSource>().audio.volume = 1;
+		Camera.main.GetComponent<AudioSource>().volume = 1;
 		// Life is stored in PlayerPrefs, so the reset value persists across scenes and runs.
 		PlayerPrefs.SetInt("life", 100);
 	}
